@@ -119,7 +119,7 @@ namespace DrasaRel.Licensing
 				//
 				// Build the path to license.txt, which the protected key must be in
 				//
-				string filename = Path.GetDirectoryName(path) + "\\" +  "license.txt"; 
+				string filename = Path.Combine(Path.GetDirectoryName(path), "license.txt"); 
 				//
 				// read the file if it exists
 				//
