@@ -220,7 +220,7 @@ namespace DrasaRel.ResizeLib
 			ctrlFontWidth = (float)((ControlInfo)ctrlInfoTable[ctrl]).percentFontWidth * ctrlWidth;
 
 			//Calculate the new font height.
-			ctrlFontHeight = (float)((ControlInfo)ctrlInfoTable[ctrl]).percentFontSize * ctrlHeight;
+			ctrlFontHeight = (float)((ControlInfo)ctrlInfoTable[ctrl]).percentFontHeight * ctrlHeight;
 
 			//Keep the font size above zero.
 			if (ctrlFontWidth <= 0)

@@ -13,12 +13,12 @@ namespace DrasaRel.ResizeLib
 		public float percentWidth;
 		public float percentHeight;
 		public float percentFontWidth;
-		public float percentFontSize;
+		public float percentFontHeight;
 		public Font initialFont;
 		public float width = 0;
 
 		public ControlInfo(float width, float percentX, float percentY, float percentWidth, 
-			float percentHeight, float percentFontWidth, float percentFontSize, Font initialFont)
+			float percentHeight, float percentFontWidth, float percentFontHeight, Font initialFont)
 		{
 			this.width = width;
 			this.percentX = percentX; 
@@ -26,7 +26,7 @@ namespace DrasaRel.ResizeLib
 			this.percentWidth = percentWidth;
 			this.percentHeight = percentHeight;
 			this.percentFontWidth = percentFontWidth;
-			this.percentFontSize = percentFontSize;
+			this.percentFontHeight = percentFontHeight;
 			this.initialFont = initialFont;
 		}
 	}
