@@ -143,8 +143,8 @@ namespace DrasaRel.ResizeLib
 				float percentWidth = (float)ctrl.Width / (float)ctrl.Parent.ClientSize.Width;
 				float percentHeight = (float)ctrl.Height / (float)ctrl.Parent.ClientSize.Height;
 
-				float percentFontWidth = (float)ctrl.Font.Size / (float)ctrl.Width;
-				float percentFontHeight = (float)ctrl.Font.Size / (float)ctrl.Height;
+				float percentFontWidth = ctrl.Font.Size / ctrl.Width;
+				float percentFontHeight = ctrl.Font.Size / ctrl.Height;
 
 				ControlInfo ci = new ControlInfo(ctrl.Width, percentX, percentY, percentWidth, percentHeight,
 					percentFontWidth, percentFontHeight, ctrl.Font);
@@ -165,8 +165,8 @@ namespace DrasaRel.ResizeLib
 
 			foreach (Control ctrl in Controls)  
 			{
-				ctrlContWidth = (int)ctrl.Parent.ClientSize.Width;
-				ctrlContHeight = (int)ctrl.Parent.ClientSize.Height;
+				ctrlContWidth = ctrl.Parent.ClientSize.Width;
+				ctrlContHeight = ctrl.Parent.ClientSize.Height;
 
 				if (ctrlInfoTable.Contains(ctrl)) 
 				{
@@ -217,10 +217,10 @@ namespace DrasaRel.ResizeLib
 			float ctrlFontWidth = 0, ctrlFontHeight = 0;
 
 			//Calculate the new font width.
-			ctrlFontWidth = (float)((ControlInfo)ctrlInfoTable[ctrl]).percentFontWidth * ctrlWidth;
+			ctrlFontWidth = ((ControlInfo)ctrlInfoTable[ctrl]).percentFontWidth * ctrlWidth;
 
 			//Calculate the new font height.
-			ctrlFontHeight = (float)((ControlInfo)ctrlInfoTable[ctrl]).percentFontHeight * ctrlHeight;
+			ctrlFontHeight = ((ControlInfo)ctrlInfoTable[ctrl]).percentFontHeight * ctrlHeight;
 
 			//Keep the font size above zero.
 			if (ctrlFontWidth <= 0)
